@@ -1,0 +1,36 @@
+using System;
+
+[Serializable]
+public class timer : UnityEngine.MonoBehaviour
+{
+    public object startTime;
+    public float timer1;
+    public UnityEngine.GUIText texture1;
+    public UnityEngine.Rigidbody bullet;
+    public UnityEngine.Transform levelFail;
+    public void Update()
+    {
+        // Checked before TimerStart subtracts this frame's time, so red starts one frame after
+        // reaching 10, and on this object's GUIText rather than texture1.
+        if(!(timer1 > 10))
+            guiText.material.color = UnityEngine.Color.red;
+        TimerStart();
+        if(!(timer1 > 0))
+        {
+            (UnityEngine.GameObject.Find("mCams").GetComponent(typeof(ChangCamers)) as ChangCamers).enabled = false;
+            (UnityEngine.GameObject.Find("fmycats").GetComponent(typeof(UnityEngine.AudioSource)) as UnityEngine.AudioSource).enabled = false;
+            UnityEngine.Rigidbody bullet1;
+            bullet1 = UnityEngine.Object.Instantiate(bullet, this.transform.position, this.transform.rotation) as UnityEngine.Rigidbody;
+            UnityEngine.Object.Instantiate(levelFail);
+            // Restarting at 0.5 makes this block run again about half a second later, spawning
+            // another projectile and levelFail each time.
+            timer1 = 0.5f;
+        }
+    }
+    public void TimerStart()
+    {
+        timer1 -= UnityEngine.Time.deltaTime;
+        // "f0" rounds, so 9.6 seconds reads "10" while already red.
+        texture1.text = "Time left :" + timer1.ToString("f0");
+    }
+}
