@@ -1,7 +1,7 @@
 [System.Serializable]
 public class DelayedTriggerEnabler : UnityEngine.MonoBehaviour
 {
-    public override System.Collections.IEnumerator Start()
+    public new System.Collections.IEnumerator Start()
     {
         // The wait is in scaled time, so it never ends while timeScale is 0.
         yield return new UnityEngine.WaitForSeconds(1.0f);
