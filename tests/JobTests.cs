@@ -11,26 +11,18 @@ public class JobTests
     [Fact]
     public void CameraSwitchingCyclesOnlyWhileEnabledAndTheCamContactTurnsItOn()
     {
-        Engine.Reset();
-        var switcher = new GameObject("mCams").AddComponent<ChangCamers>();
-        Camera first = new GameObject("Camera1").AddComponent<Camera>(), second = new GameObject("Camera2").AddComponent<Camera>();
-        switcher.cameras = new[] { first, second };
-        var car = new GameObject("car");
-        var intro = car.AddComponent<nachalo1>();
-        intro.nachcam = new GameObject("nachcam").AddComponent<Camera>();
-        intro.ShowOnCamTrigger = new GameObject("Controles") { active = false };
-        intro.HideOnCamTrigger = new GameObject("intro");
-        intro.ShowAlsoOnCamTrigger = new GameObject("arrow") { active = false };
-
+        Level level = Level.Build();
+        var switcher = level["mCams"].GetComponent<ChangCamers>();
+        Camera first = level["Camera1"].GetComponent<Camera>(), second = level["Camera2"].GetComponent<Camera>();
         Input.Press("Fire1");
         Engine.Step(Frame);
         Assert.False(switcher.enabled);
-        Assert.True(first.enabled && second.enabled);
+        Assert.True(first.enabled && !second.enabled && level["nachcam"].GetComponent<Camera>().enabled);
 
-        car.SendMessage("OnTriggerEnter", new GameObject("camTrigger") { tag = "cam" }.AddComponent<BoxCollider>());
+        level.Contact("camTrigger");
         Assert.True(switcher.enabled);
-        Assert.False(intro.nachcam.enabled);
-        Assert.True(intro.ShowOnCamTrigger.active && intro.ShowAlsoOnCamTrigger.active && !intro.HideOnCamTrigger.active);
+        Assert.False(level["nachcam"].GetComponent<Camera>().enabled);
+        Assert.True(level["Controles"].active && level["arrow"].active && !level["intro"].active);
         Input.Press("Fire1");
         Engine.Step(Frame);
         Assert.True(!first.enabled && second.enabled);
@@ -44,18 +36,16 @@ public class JobTests
     [Fact]
     public void DelayedTriggerWaitsOneSecondOfScaledTime()
     {
-        Engine.Reset();
-        var fire = new GameObject("fire");
-        var collider = fire.AddComponent<BoxCollider>();
-        fire.AddComponent<DelayedTriggerEnabler>();
+        Collider fire = Level.Build()["fire"].GetComponent<Collider>();
+        Engine.Step(0.5f);
         Time.timeScale = 0;
         for (int i = 0; i < 4; i++)
             Engine.Step(0.5f);
-        Assert.False(collider.isTrigger);
+        Assert.False(fire.isTrigger);
         Time.timeScale = 1;
         Engine.Step(0.5f);
-        Assert.False(collider.isTrigger);
+        Assert.False(fire.isTrigger);
         Engine.Step(0.5f);
-        Assert.True(collider.isTrigger);
+        Assert.True(fire.isTrigger);
     }
 }
