@@ -142,8 +142,6 @@ public class NextAndNext : UnityEngine.MonoBehaviour
             arrow.bunny = 13;
             this.finish.active = true;
             this.RoadSegment12.active = false;
-            this.yelway3.active = true;
-            this.yelway2.active = false;
         }
         // Disabling ChangCamers also stops Stalknoupal from reporting a crash after the finish.
         // Its crash check only runs while that component is enabled.

@@ -48,4 +48,28 @@ public class JobTests
         Engine.Step(0.5f);
         Assert.True(fire.isTrigger);
     }
+
+    [Fact]
+    public void RouteShowsTheNextSegmentAndMarkerPerWaypointAndTheFinishEndsTheLevel()
+    {
+        Level level = Level.Build();
+        Engine.Step(Frame);
+        level.Contact("camTrigger");
+        Engine.Step(Frame);
+        Assert.Equal(1, arrow.bunny);
+        for (int way = 1; way <= 12; way++)
+        {
+            level.Contact("way" + way);
+            Assert.Equal(way + 1, arrow.bunny);
+            Assert.Equal(way < 12 ? (way + 1).ToString() : "", level.Shown("RoadSegment"));
+            Assert.Equal(way < 11 ? (way + 2).ToString() : "", level.Shown("yelway"));
+            Assert.Equal(way == 12, level["finish"].active);
+        }
+        level.Contact("FinishLine");
+        Assert.Equal(0, Time.timeScale);
+        Assert.False(level["mCams"].GetComponent<ChangCamers>().enabled);
+        Assert.False(level["fmycats"].GetComponent<AudioSource>().enabled);
+        Assert.False(level["arrow"].active);
+        Assert.True(GameObject.Find("levelSuccess(Clone)") && GameObject.Find("bullet(Clone)"));
+    }
 }
