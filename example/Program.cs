@@ -36,7 +36,7 @@ void Play(string step, int frames)
         Rigidbody body = control.rigidbody;
         WheelCollider[] wheels = { control.Wheel_FL, control.Wheel_FR, control.Wheel_RL, control.Wheel_RR };
         float force = wheels.Sum(w => w.motorTorque - w.brakeTorque) / WheelRadius, speed = body.velocity.magnitude;
-        speed = Math.Max(0, speed + (force / body.mass - body.drag * speed) * Time.deltaTime);
+        speed = Math.Max(0, speed + (force / body.mass - body.drag * speed) * Frame * Time.timeScale);
         body.velocity = new Vector3(0, 0, speed);
         foreach (WheelCollider wheel in wheels)
             wheel.rpm = speed / (2 * MathF.PI * WheelRadius) * 60;
