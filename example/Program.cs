@@ -21,7 +21,7 @@ for (int way = 1; way <= 12; way++)
     level.Contact("way" + way);
     Play("way" + way, 1);
 }
-level.Contact("FinishLine");
+level.Contact("finish");
 Play("Finish", 1);
 Console.WriteLine("level success shown: " + (bool)GameObject.Find("levelSuccess(Clone)"));
 level.Contact("fire");
@@ -108,8 +108,8 @@ public class Level
         control.COM.localPosition = new Vector3(0, -0.5f, 0.25f);
         foreach (string wheel in new[] { "Wheel_FL", "Wheel_FR", "Wheel_RL", "Wheel_RR" })
             Set(control, wheel, level.Make(wheel).AddComponent<WheelCollider>());
-        GameObject finish = level.Make("finish", "finish", false);
-        finish.transform.position = new Vector3(0, 0, 260);
+        GameObject finish = level.MakeTrigger("finish", "Finish", new Vector3(0, 0, 260));
+        finish.active = false;
         var route = new List<object> { "finish", finish, "levelSuccess", levelSuccess, "bullet", bullet, "startPoint", level.Make("startPoint").transform, "arrowe", arrowObject };
         for (int i = 1; i <= 12; i++)
         {
@@ -125,7 +125,6 @@ public class Level
         Attach<nachalo1>(car, "nachcam", level.Make("nachcam").AddComponent<Camera>(), "ShowOnCamTrigger", controles, "HideOnCamTrigger", level.Make("intro"), "ShowAlsoOnCamTrigger", arrowObject);
         Attach<konec1>(car, "konec", level.Make("endcam").AddComponent<Camera>(), "wat", level.Make("wat", active: false), "learn", level.Make("learn"), "loma", level.Make("loma"));
 
-        level.MakeTrigger("FinishLine", "Finish", new Vector3(0, 0, 260));
         level.MakeTrigger("camTrigger", "cam", new Vector3(0, 0, 5));
         level.MakeTrigger("rock", "some", new Vector3(3, 0, 30));
         level.MakeTrigger("dom", "dom", new Vector3(-3, 0, 40));

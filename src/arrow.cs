@@ -44,7 +44,7 @@ public class arrow : UnityEngine.MonoBehaviour
         if(bunny == 12)
             target = UnityEngine.GameObject.FindWithTag("way12").transform;
         if(bunny == 13)
-            target = UnityEngine.GameObject.FindWithTag("finish").transform;
+            target = UnityEngine.GameObject.FindWithTag("Finish").transform;
         // The blend is rotationSpeed times deltaTime, so with 5 at 0.02 s each frame closes a
         // tenth of the remaining angle and the turn slows as it nears.
         myTransform.rotation = UnityEngine.Quaternion.Slerp(myTransform.rotation, UnityEngine.Quaternion.LookRotation(target.position - myTransform.position), rotationSpeed * UnityEngine.Time.deltaTime);

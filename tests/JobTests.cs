@@ -119,7 +119,7 @@ public class JobTests
             Assert.Equal(way < 11 ? (way + 2).ToString() : "", level.Shown("yelway"));
             Assert.Equal(way == 12, level["finish"].active);
         }
-        level.Contact("FinishLine");
+        level.Contact("finish");
         Assert.Equal(0, Time.timeScale);
         Assert.False(level["mCams"].GetComponent<ChangCamers>().enabled);
         Assert.False(level["fmycats"].GetComponent<AudioSource>().enabled);
@@ -178,6 +178,12 @@ public class JobTests
         Assert.Equal(2, level["arrow"].GetComponent<arrow>().CurrentStage);
         Assert.Equal(halfway.y, pointer.rotation.y, 4);
         Assert.Equal(halfway.w, pointer.rotation.w, 4);
+        for (int way = 2; way <= 12; way++)
+            level.Contact("way" + way);
+        Engine.Step(0.2f);
+        Quaternion toFinish = Quaternion.LookRotation(level["finish"].transform.position - pointer.position);
+        Assert.Equal(toFinish.x, pointer.rotation.x, 4);
+        Assert.Equal(toFinish.w, pointer.rotation.w, 4);
     }
 
     [Fact]

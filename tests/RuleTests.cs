@@ -62,7 +62,7 @@ public class RuleTests
     public void NoCrashAfterTheFinish()
     {
         Level level = Started();
-        string output = Output(() => { level.Contact("FinishLine"); level.Contact("rock"); });
+        string output = Output(() => { level.Contact("finish"); level.Contact("rock"); });
         Assert.Equal(1, Count(output, "sound: finish"));
         Assert.Equal(0, Count(output, "sound: crash"));
         Assert.Null(GameObject.Find("levelFail(Clone)"));
