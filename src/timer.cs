@@ -22,9 +22,9 @@ public class timer : UnityEngine.MonoBehaviour
             UnityEngine.Rigidbody bullet1;
             bullet1 = UnityEngine.Object.Instantiate(bullet, this.transform.position, this.transform.rotation) as UnityEngine.Rigidbody;
             UnityEngine.Object.Instantiate(levelFail);
-            // Restarting at 0.5 makes this block run again about half a second later, spawning
-            // another projectile and levelFail each time.
+            // The countdown then switches itself off, so this block runs once.
             timer1 = 0.5f;
+            enabled = false;
         }
     }
     public void TimerStart()

@@ -196,7 +196,7 @@ public class JobTests
     }
 
     [Fact]
-    public void CountdownTurnsRedAtTenSecondsAndFailsTheLevelAtZero()
+    public void CountdownTurnsRedAtTenSecondsAndFailsTheLevelOnceAtZero()
     {
         Level level = Level.Build();
         var clock = level["timer"].GetComponent<timer>();
@@ -215,6 +215,9 @@ public class JobTests
         Assert.False(level["mCams"].GetComponent<ChangCamers>().enabled);
         Assert.False(level["fmycats"].GetComponent<AudioSource>().enabled);
         Assert.Equal(0.5f, clock.timer1);
+        UnityEngine.Object.Destroy(GameObject.Find("levelFail(Clone)"));
+        Engine.Step(1);
+        Assert.Null(GameObject.Find("levelFail(Clone)"));
     }
 
     [Theory]
