@@ -97,7 +97,7 @@ public class MycarControl : MonoBehaviour
                 Wheel_FL.motorTorque = EngineTorque / GearRatio[CurrentGear] * moshe;
                 Wheel_FR.motorTorque = EngineTorque / GearRatio[CurrentGear] * moshe;
             }
-            if (Input.GetButtonDown("Jump"))
+            if (Input.GetButton("Jump"))
             {
                 Wheel_FL.brakeTorque = 100;
                 Wheel_FR.brakeTorque = 100;

@@ -25,18 +25,28 @@ namespace UnityEngine
         public static Vector3 acceleration;
         public static Touch[] touches = new Touch[0];
         static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
-        static readonly HashSet<string> pressed = new HashSet<string>(), released = new HashSet<string>();
+        static readonly HashSet<string> pressed = new HashSet<string>(), released = new HashSet<string>(), held = new HashSet<string>();
 
         public static int touchCount => touches.Length;
         public static Touch GetTouch(int index) => touches[index];
         public static float GetAxis(string axisName) => axes.TryGetValue(axisName, out float value) ? value : 0;
+        public static bool GetButton(string buttonName) => held.Contains(buttonName);
         public static bool GetButtonDown(string buttonName) => pressed.Contains(buttonName);
         public static bool GetButtonUp(string buttonName) => released.Contains(buttonName);
 
-        /// <summary>Host calls: an axis value that holds until changed, and a button pressed or released in the next frame.</summary>
+        /// <summary>Host calls: an axis value that holds until changed, and a button pressed or released in the next frame, held in between.</summary>
         public static void SetAxis(string axisName, float value) => axes[axisName] = value;
-        public static void Press(string buttonName) => pressed.Add(buttonName);
-        public static void Release(string buttonName) => released.Add(buttonName);
+        public static void Press(string buttonName)
+        {
+            pressed.Add(buttonName);
+            held.Add(buttonName);
+        }
+
+        public static void Release(string buttonName)
+        {
+            released.Add(buttonName);
+            held.Remove(buttonName);
+        }
 
         internal static void EndFrame()
         {
@@ -47,6 +57,7 @@ namespace UnityEngine
         internal static void Reset()
         {
             EndFrame();
+            held.Clear();
             axes.Clear();
             acceleration = new Vector3();
             touches = new Touch[0];

@@ -17,7 +17,7 @@ public class RuleTests
     }
 
     [Fact]
-    public void TorqueStopsAboveMaxSpeedAndTheTouchBrakeOverridesJumpForOneFrame()
+    public void TorqueStopsAboveMaxSpeedJumpBrakesWhileHeldAndTheTouchBrakeOverridesItForOneFrame()
     {
         var car = Level.Build().car.GetComponent<MycarControl>();
         Engine.Step(Frame);
@@ -32,6 +32,8 @@ public class RuleTests
         Assert.True(car.Wheel_FL.motorTorque > 0);
         Assert.Equal(100, car.Wheel_FR.brakeTorque);
         Assert.Equal(0, car.Wheel_RR.brakeTorque);
+        Drive(car, 10, 500);
+        Assert.Equal(100, car.Wheel_FR.brakeTorque);
 
         Input.Press("Jump");
         Input.touches = new[] { new Touch { position = new Vector2(50, 50) } };
@@ -40,6 +42,7 @@ public class RuleTests
         Assert.Equal(50, car.rigidbody.mass);
         Assert.Equal(Color.green, car.tormoz.color);
 
+        Input.Release("Jump");
         Input.touches = new[] { new Touch { position = new Vector2(150, 50) } };
         Drive(car, 10, 500);
         Assert.Equal(0, car.Wheel_FL.brakeTorque);
