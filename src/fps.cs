@@ -38,7 +38,7 @@ public class fps : UnityEngine.MonoBehaviour
         {
             // This is the average of per-frame rates. For example, 30 frames of 1/60 s each give
             // 60.00.
-            this.guiText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("", (accum / frames).ToString("f2"));
+            this.guiText.text = (accum / frames).ToString("f2");
             timeleft = this.updateInterval;
             accum = 0f;
             frames = 0;
