@@ -151,9 +151,9 @@ public class NextAndNext : UnityEngine.MonoBehaviour
             // Setting timeScale to 0 freezes physics and scaled timers until something sets it
             // back.
             UnityEngine.Time.timeScale = 0;
-            ((UnityEngine.AudioSource)(((UnityEngine.GameObject)(UnityEngine.GameObject.Find("fmycats"))).GetComponent(typeof(UnityEngine.AudioSource)))).enabled = false;
-            ((ChangCamers)(((UnityEngine.GameObject)(UnityEngine.GameObject.Find("mCams"))).GetComponent(typeof(ChangCamers)))).enabled = false;
-            UnityEngine.Rigidbody rocketClone = ((UnityEngine.Rigidbody)(((UnityEngine.Rigidbody)UnityEngine.Object.Instantiate(this.bullet, this.startPoint.position, this.startPoint.rotation))));
+            ((UnityEngine.AudioSource)UnityEngine.GameObject.Find("fmycats").GetComponent(typeof(UnityEngine.AudioSource))).enabled = false;
+            ((ChangCamers)UnityEngine.GameObject.Find("mCams").GetComponent(typeof(ChangCamers))).enabled = false;
+            UnityEngine.Object.Instantiate(this.bullet, this.startPoint.position, this.startPoint.rotation);
             UnityEngine.Object.Instantiate(this.levelSuccess);
         }
     }

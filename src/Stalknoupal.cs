@@ -14,17 +14,16 @@ public class Stalknoupal : UnityEngine.MonoBehaviour
     public override void Start() => Timers = UnityEngine.GameObject.Find("timer");
     public override void OnTriggerEnter(UnityEngine.Collider other)
     {
-        bool j = true;
         // The crash only counts while ChangCamers is enabled. This branch disables it itself, and
         // the finish handler does the same, so a fail is raised at most once and never after
         // finishing.
-        if ((other.tag == "some") && (((ChangCamers)(((UnityEngine.GameObject)(UnityEngine.GameObject.Find("mCams"))).GetComponent(typeof(ChangCamers)))).enabled == j))
+        if (other.tag == "some" && ((ChangCamers)UnityEngine.GameObject.Find("mCams").GetComponent(typeof(ChangCamers))).enabled)
         {
-            ((UnityEngine.AudioSource)(((UnityEngine.GameObject)(UnityEngine.GameObject.Find("fmycats"))).GetComponent(typeof(UnityEngine.AudioSource)))).enabled = false;
+            ((UnityEngine.AudioSource)UnityEngine.GameObject.Find("fmycats").GetComponent(typeof(UnityEngine.AudioSource))).enabled = false;
             this.audio.PlayOneShot(this.CollisionSound);
-            ((ChangCamers)(((UnityEngine.GameObject)(UnityEngine.GameObject.Find("mCams"))).GetComponent(typeof(ChangCamers)))).enabled = false;
+            ((ChangCamers)UnityEngine.GameObject.Find("mCams").GetComponent(typeof(ChangCamers))).enabled = false;
             // The clone is spawned at this object's pose, not at a set start point.
-            UnityEngine.Rigidbody rocketClone = ((UnityEngine.Rigidbody)(((UnityEngine.Rigidbody)UnityEngine.Object.Instantiate(this.bullet, this.transform.position, this.transform.rotation))));
+            UnityEngine.Object.Instantiate(this.bullet, this.transform.position, this.transform.rotation);
             Timers.active = false;
             UnityEngine.Object.Instantiate(this.levelFail);
             // Time is frozen last, after the failure screen has been spawned.

@@ -17,7 +17,7 @@ public class fps : UnityEngine.MonoBehaviour
     public override void Start ()
     {
         // Without a GUIText the counter switches itself off.
-        if (!((UnityEngine.Object)this.guiText))
+        if (!this.guiText)
         {
             UnityEngine.MonoBehaviour.print("FramesPerSecond needs a GUIText component!");
             this.enabled = false;

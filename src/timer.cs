@@ -19,8 +19,7 @@ public class timer : UnityEngine.MonoBehaviour
         {
             (UnityEngine.GameObject.Find("mCams").GetComponent(typeof(ChangCamers)) as ChangCamers).enabled = false;
             (UnityEngine.GameObject.Find("fmycats").GetComponent(typeof(UnityEngine.AudioSource)) as UnityEngine.AudioSource).enabled = false;
-            UnityEngine.Rigidbody bullet1;
-            bullet1 = UnityEngine.Object.Instantiate(bullet, this.transform.position, this.transform.rotation) as UnityEngine.Rigidbody;
+            UnityEngine.Object.Instantiate(bullet, this.transform.position, this.transform.rotation);
             UnityEngine.Object.Instantiate(levelFail);
             // The countdown then switches itself off, so this block runs once.
             timer1 = 0.5f;

@@ -41,7 +41,7 @@ public class waypoints : UnityEngine.MonoBehaviour
     public override void Update ()
     {
         // While the current entry is null, the mover stays put and never advances.
-        if (!((UnityEngine.Object)(this.Waypoints[targetwaypoint])))
+        if (!this.Waypoints[targetwaypoint])
         {
             return;
         }
