@@ -26,7 +26,7 @@ public class JsonBaner : UnityEngine.MonoBehaviour
         Timer = (Timer + UnityEngine.Time.deltaTime);
         // Every banner field must be assigned. A null one throws here and cuts the rest of this
         // frame's update short.
-        if ((Timer >= 0L))
+        if (Timer >= 0)
         {
             this.baner1.active = true;
             this.baner2.active = false;
@@ -38,7 +38,7 @@ public class JsonBaner : UnityEngine.MonoBehaviour
             this.baner8.active = false;
             this.baner9.active = false;
         }
-        if ((Timer >= 10L))
+        if (Timer >= 10)
         {
             this.baner1.active = false;
             this.baner2.active = true;
@@ -50,7 +50,7 @@ public class JsonBaner : UnityEngine.MonoBehaviour
             this.baner8.active = false;
             this.baner9.active = false;
         }
-        if ((Timer >= 20L))
+        if (Timer >= 20)
         {
             this.baner1.active = false;
             this.baner2.active = false;
@@ -62,7 +62,7 @@ public class JsonBaner : UnityEngine.MonoBehaviour
             this.baner8.active = false;
             this.baner9.active = false;
         }
-        if ((Timer >= 30L))
+        if (Timer >= 30)
         {
             this.baner1.active = false;
             this.baner2.active = false;
@@ -74,7 +74,7 @@ public class JsonBaner : UnityEngine.MonoBehaviour
             this.baner8.active = false;
             this.baner9.active = false;
         }
-        if ((Timer >= 40L))
+        if (Timer >= 40)
         {
             this.baner1.active = false;
             this.baner2.active = false;
@@ -86,7 +86,7 @@ public class JsonBaner : UnityEngine.MonoBehaviour
             this.baner8.active = false;
             this.baner9.active = false;
         }
-        if ((Timer >= 50L))
+        if (Timer >= 50)
         {
             this.baner1.active = false;
             this.baner2.active = false;
@@ -98,7 +98,7 @@ public class JsonBaner : UnityEngine.MonoBehaviour
             this.baner8.active = false;
             this.baner9.active = false;
         }
-        if ((Timer >= 60L))
+        if (Timer >= 60)
         {
             this.baner1.active = false;
             this.baner2.active = false;
@@ -110,7 +110,7 @@ public class JsonBaner : UnityEngine.MonoBehaviour
             this.baner8.active = false;
             this.baner9.active = false;
         }
-        if ((Timer >= 70L))
+        if (Timer >= 70)
         {
             this.baner1.active = false;
             this.baner2.active = false;
@@ -124,7 +124,7 @@ public class JsonBaner : UnityEngine.MonoBehaviour
         }
         // From 80 to 90 seconds baner9 is shown. The frame that reaches 90 still shows baner9, and
         // baner1 returns on the next frame.
-        if ((Timer >= 80L))
+        if (Timer >= 80)
         {
             this.baner1.active = false;
             this.baner2.active = false;
@@ -138,7 +138,7 @@ public class JsonBaner : UnityEngine.MonoBehaviour
         }
         // The cycle is nine banners at 10 seconds each. The timer is scaled by timeScale, so the
         // rotation pauses whenever the game is frozen.
-        if ((Timer >= 90L))
+        if (Timer >= 90)
         {
             Timer = 0;
         }

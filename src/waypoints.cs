@@ -50,7 +50,7 @@ public class waypoints : UnityEngine.MonoBehaviour
         this.transform.position = UnityEngine.Vector3.Lerp(startPoint, endPoint, t);
         // Lerp clamps t, so an overshoot snaps to the waypoint. The index then wraps, which makes
         // the path loop back to the first waypoint.
-        if ((t >= 1L))
+        if (t >= 1)
         {
             startTime = UnityEngine.Time.time;
             ++targetwaypoint;
