@@ -43,7 +43,7 @@ void Play(string step, int frames)
         Engine.Step(Frame);
     }
     if (step != null)
-        Console.WriteLine($"{step,-7} stage {arrow.bunny,2} road {level.Shown("RoadSegment"),-2} marker {level.Shown("yelway"),-2} " +
+        Console.WriteLine($"{step,-7} stage {arrow.stage,2} road {level.Shown("RoadSegment"),-2} marker {level.Shown("yelway"),-2} " +
             $"speed {control.Speed,4:f1} gear {control.CurrentGear} steer {control.Wheel_FL.steerAngle,4:f1} | {level["timer"].GetComponent<GUIText>().text} | " +
             $"banner {level.Shown("baner")} | fps {level["fps"].GetComponent<GUIText>().text} | music {(level["fmycats"].GetComponent<AudioSource>().enabled ? "on" : "off")} | timeScale {Time.timeScale}");
 }

@@ -34,13 +34,13 @@ public class NextAndNext : UnityEngine.MonoBehaviour
     /// <summary>
     /// Only one waypoint block applies per contact, because each waypoint block returns once its
     /// tag matches. Entering wayN shows segment N+1 and its marker, hides segment N and its marker,
-    /// and sets arrow.bunny to N+1.
+    /// and sets arrow.stage to N+1.
     /// </summary>
     public override void OnTriggerEnter(UnityEngine.Collider other)
     {
         if ((other.tag == "way1"))
         {
-            arrow.bunny = 2;
+            arrow.stage = 2;
             this.RoadSegment2.active = true;
             this.RoadSegment1.active = false;
             this.yelway3.active = true;
@@ -49,7 +49,7 @@ public class NextAndNext : UnityEngine.MonoBehaviour
         }
         if ((other.tag == "way2"))
         {
-            arrow.bunny = 3;
+            arrow.stage = 3;
             this.RoadSegment3.active = true;
             this.RoadSegment2.active = false;
             this.yelway4.active = true;
@@ -58,7 +58,7 @@ public class NextAndNext : UnityEngine.MonoBehaviour
         }
         if ((other.tag == "way3"))
         {
-            arrow.bunny = 4;
+            arrow.stage = 4;
             this.RoadSegment4.active = true;
             this.RoadSegment3.active = false;
             this.yelway5.active = true;
@@ -67,7 +67,7 @@ public class NextAndNext : UnityEngine.MonoBehaviour
         }
         if ((other.tag == "way4"))
         {
-            arrow.bunny = 5;
+            arrow.stage = 5;
             this.RoadSegment5.active = true;
             this.RoadSegment4.active = false;
             this.yelway6.active = true;
@@ -76,7 +76,7 @@ public class NextAndNext : UnityEngine.MonoBehaviour
         }
         if ((other.tag == "way5"))
         {
-            arrow.bunny = 6;
+            arrow.stage = 6;
             this.RoadSegment6.active = true;
             this.RoadSegment5.active = false;
             this.yelway7.active = true;
@@ -85,7 +85,7 @@ public class NextAndNext : UnityEngine.MonoBehaviour
         }
         if ((other.tag == "way6"))
         {
-            arrow.bunny = 7;
+            arrow.stage = 7;
             this.RoadSegment7.active = true;
             this.RoadSegment6.active = false;
             this.yelway8.active = true;
@@ -94,7 +94,7 @@ public class NextAndNext : UnityEngine.MonoBehaviour
         }
         if ((other.tag == "way7"))
         {
-            arrow.bunny = 8;
+            arrow.stage = 8;
             this.RoadSegment8.active = true;
             this.RoadSegment7.active = false;
             this.yelway9.active = true;
@@ -103,7 +103,7 @@ public class NextAndNext : UnityEngine.MonoBehaviour
         }
         if ((other.tag == "way8"))
         {
-            arrow.bunny = 9;
+            arrow.stage = 9;
             this.RoadSegment9.active = true;
             this.RoadSegment8.active = false;
             this.yelway10.active = true;
@@ -112,7 +112,7 @@ public class NextAndNext : UnityEngine.MonoBehaviour
         }
         if ((other.tag == "way9"))
         {
-            arrow.bunny = 10;
+            arrow.stage = 10;
             this.RoadSegment10.active = true;
             this.RoadSegment9.active = false;
             this.yelway11.active = true;
@@ -121,7 +121,7 @@ public class NextAndNext : UnityEngine.MonoBehaviour
         }
         if ((other.tag == "way10"))
         {
-            arrow.bunny = 11;
+            arrow.stage = 11;
             this.RoadSegment11.active = true;
             this.RoadSegment10.active = false;
             this.yelway12.active = true;
@@ -131,7 +131,7 @@ public class NextAndNext : UnityEngine.MonoBehaviour
         // There is no thirteenth marker, so this block only hides the current one.
         if ((other.tag == "way11"))
         {
-            arrow.bunny = 12;
+            arrow.stage = 12;
             this.RoadSegment12.active = true;
             this.RoadSegment11.active = false;
             this.yelway12.active = false;
@@ -139,7 +139,7 @@ public class NextAndNext : UnityEngine.MonoBehaviour
         }
         if ((other.tag == "way12"))
         {
-            arrow.bunny = 13;
+            arrow.stage = 13;
             this.finish.active = true;
             this.RoadSegment12.active = false;
         }

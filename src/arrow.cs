@@ -6,44 +6,44 @@ public class arrow : UnityEngine.MonoBehaviour
     public UnityEngine.Transform myTransform;
     public UnityEngine.Transform target;
     public int rotationSpeed;
-    public static int bunny;
+    public static int stage;
     public int CurrentStage;
     public void Start()
     {
-        // bunny is static and shared by every arrow, so each arrow's Start sets the stage back to
+        // stage is static and shared by every arrow, so each arrow's Start sets the stage back to
         // 1 for all of them.
-        bunny = 1;
+        stage = 1;
     }
     public void Update()
     {
-        CurrentStage = bunny;
+        CurrentStage = stage;
         // Stages 1 to 12 aim at tags way1 to way12 and stage 13 at finish. Any other value keeps
         // the previous target.
-        if(bunny == 1)
+        if(stage == 1)
             target = UnityEngine.GameObject.FindWithTag("way1").transform;
-        if(bunny == 2)
+        if(stage == 2)
             target = UnityEngine.GameObject.FindWithTag("way2").transform;
-        if(bunny == 3)
+        if(stage == 3)
             target = UnityEngine.GameObject.FindWithTag("way3").transform;
-        if(bunny == 4)
+        if(stage == 4)
             target = UnityEngine.GameObject.FindWithTag("way4").transform;
-        if(bunny == 5)
+        if(stage == 5)
             target = UnityEngine.GameObject.FindWithTag("way5").transform;
-        if(bunny == 6)
+        if(stage == 6)
             target = UnityEngine.GameObject.FindWithTag("way6").transform;
-        if(bunny == 7)
+        if(stage == 7)
             target = UnityEngine.GameObject.FindWithTag("way7").transform;
-        if(bunny == 8)
+        if(stage == 8)
             target = UnityEngine.GameObject.FindWithTag("way8").transform;
-        if(bunny == 9)
+        if(stage == 9)
             target = UnityEngine.GameObject.FindWithTag("way9").transform;
-        if(bunny == 10)
+        if(stage == 10)
             target = UnityEngine.GameObject.FindWithTag("way10").transform;
-        if(bunny == 11)
+        if(stage == 11)
             target = UnityEngine.GameObject.FindWithTag("way11").transform;
-        if(bunny == 12)
+        if(stage == 12)
             target = UnityEngine.GameObject.FindWithTag("way12").transform;
-        if(bunny == 13)
+        if(stage == 13)
             target = UnityEngine.GameObject.FindWithTag("Finish").transform;
         // The blend is rotationSpeed times deltaTime, so with 5 at 0.02 s each frame closes a
         // tenth of the remaining angle and the turn slows as it nears.

@@ -110,11 +110,11 @@ public class JobTests
     {
         Level level = Started();
         Engine.Step(Frame);
-        Assert.Equal(1, arrow.bunny);
+        Assert.Equal(1, arrow.stage);
         for (int way = 1; way <= 12; way++)
         {
             level.Contact("way" + way);
-            Assert.Equal(way + 1, arrow.bunny);
+            Assert.Equal(way + 1, arrow.stage);
             Assert.Equal(way < 12 ? (way + 1).ToString() : "", level.Shown("RoadSegment"));
             Assert.Equal(way < 11 ? (way + 2).ToString() : "", level.Shown("yelway"));
             Assert.Equal(way == 12, level["finish"].active);
