@@ -1,8 +1,8 @@
 using UnityEngine;
 using Xunit;
-using static JobTests;
+using static LevelTests;
 
-/// <summary>The rules and branches that the jobs rest on.</summary>
+/// <summary>The rules and branches that the parts of the game rest on.</summary>
 public class RuleTests
 {
     [Fact]

@@ -7,8 +7,8 @@ using Xunit;
 // The stand-in's scene, Time and Input are static: the tests run one at a time, each from an empty scene.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>One test a job of shared/JOBS.md, on the example's level.</summary>
-public class JobTests
+/// <summary>What each part of the game does, played on the example's level.</summary>
+public class LevelTests
 {
     internal const float Frame = 0.02f;
 
