@@ -121,8 +121,7 @@ public class MycarControl : MonoBehaviour
         }
         if (Input.touches.Length <= 0)
             return;
-        int i;
-        for (i = 0; i < Input.touchCount; i++)
+        for (int i = 0; i < Input.touchCount; i++)
             if (tormoz.guiTexture.HitTest(Input.GetTouch(i).position))
             {
                 tormoz.guiTexture.color = Color.green;
